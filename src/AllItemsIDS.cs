@@ -102,3 +102,14 @@ public class AllItemsInfo
     public Sprite GameImage;
     public Sprite GameImage2;
 }
+
+/// <summary>
+/// One case's prizes by tier; the strip draws each item from Low, Normal or Good.
+/// </summary>
+[System.Serializable]
+public class WSprites
+{
+    public AllItemsInfo[] Low;
+    public AllItemsInfo[] Normal;
+    public AllItemsInfo[] Good;
+}

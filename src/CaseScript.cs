@@ -146,15 +146,14 @@ public class CaseScript : MonoBehaviour {
 
     [ContextMenu("CreateCubes")]
     void pricesCheck() {
-        // The loop bounds come from case 11 while the writes go to case 12, so case 12 must have
-        // at least as many entries per tier.
-        for (int i1 = 0; i1 < wsEng[11].Low.Length; i1++) {
+        // Copies case 12's names to its English counterpart, tier by tier.
+        for (int i1 = 0; i1 < wsEng[12].Low.Length; i1++) {
             wsEng[12].Low[i1].ItemName = ws[12].Low[i1].ItemName;
 		}
-        for (int i1 = 0; i1 < wsEng[11].Normal.Length; i1++) {
+        for (int i1 = 0; i1 < wsEng[12].Normal.Length; i1++) {
             wsEng[12].Normal[i1].ItemName = ws[12].Normal[i1].ItemName;
 		}
-        for (int i1 = 0; i1 < wsEng[11].Good.Length; i1++) {
+        for (int i1 = 0; i1 < wsEng[12].Good.Length; i1++) {
             wsEng[12].Good[i1].ItemName = ws[12].Good[i1].ItemName;
 		}
 	}
@@ -237,6 +236,9 @@ public class CaseScript : MonoBehaviour {
             // this takes 8 to 10 seconds, so the random velocity set in OpenCase decides where the
             // strip stops.
             scrollSpeed = Mathf.MoveTowards(scrollSpeed, 0f, velocity * Time.deltaTime);
+            // The strip moves by scrollSpeed each frame, carrying its items past the ray.
+            sp.GetComponent<RectTransform>().offsetMin += new Vector2(scrollSpeed, 0);
+            sp.GetComponent<RectTransform>().offsetMax += new Vector2(scrollSpeed, 0);
 
             // Cast a ray from (0,-1) straight up. It hits whichever strip item is crossing the x =
             // 0 column, and that item is both the one ticking past and the final prize.

@@ -102,8 +102,8 @@ public class InventoryHelper : MonoBehaviour {
                 Debug.Log("Loooaoa" + n_itemPrice);
         }
             
-        // The entry is appended in memory only; something else has to write it to PlayerPrefs
-        // under "AllSavedThings".
+        // The entry is appended in memory; SaveGame.SaveMoney writes it to PlayerPrefs under
+        // "AllSavedThings".
         AllSavedThings += itemNamePrice + ",";
 
         if(LeanguageHelper.Language=="Russian")

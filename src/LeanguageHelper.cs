@@ -128,8 +128,7 @@ public class LeanguageHelper : MonoBehaviour
         CaseNineText.text = "Case with Cars (34000)";
         CaseTenText.text = "Case with Appliances (1500)";
         CaseElevenText.text = "Case with Apple (1100)";
-        // The label shows 850 while DemonstrationHelper charges 1400 for case 11 in dollars.
-        CaseTwelveText.text = "Case Jackpot (850)";
+        CaseTwelveText.text = "Case Jackpot (1400)";
         CaseThirteenText.text = "Case Major (350000)";
     }
 

@@ -1,0 +1,65 @@
+// Stand-in for Google Play Games and UnityEngine's Social API: sign-in answers at once, reported
+// scores and achievements are kept here and printed by the two Show calls. No server is reached.
+// Also the Unity Ads namespace, which the scripts name in `using` and never call.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class Social
+    {
+        public static readonly Dictionary<string, long> scores = new Dictionary<string, long>();
+        public static readonly Dictionary<string, double> progress = new Dictionary<string, double>();
+
+        public static LocalUser localUser { get; } = new LocalUser();
+
+        public static void ReportScore(long score, string board, Action<bool> callback)
+        {
+            scores[board] = score;
+            callback(true);
+        }
+
+        public static void ReportProgress(string achievementID, double progressDone, Action<bool> callback)
+        {
+            progress[achievementID] = progressDone;
+            callback(true);
+        }
+
+        public static void ShowLeaderboardUI()
+        {
+            foreach (KeyValuePair<string, long> score in scores)
+                Console.WriteLine("leaderboard " + score.Key + ": " + score.Value);
+        }
+
+        public static void ShowAchievementsUI()
+        {
+            foreach (KeyValuePair<string, double> done in progress)
+                Console.WriteLine("achievement " + done.Key + ": " + done.Value + "%");
+        }
+    }
+
+    public class LocalUser
+    {
+        public void Authenticate(Action<bool> callback)
+        {
+            callback(true);
+        }
+    }
+}
+
+namespace GooglePlayGames
+{
+    public class PlayGamesPlatform
+    {
+        public static void Activate()
+        {
+        }
+    }
+}
+
+namespace UnityEngine.Advertisements
+{
+    public static class Advertisement
+    {
+    }
+}
