@@ -138,6 +138,8 @@ public static class Scene
         caseScript.InventoryText = inventoryButton;
         caseScript.TotalWon = totalWon;
         GameObject[] buyPanels = Enumerable.Range(0, 7).Select(i => Obj("CaseBuyPanel" + i, iapPanel, false)).ToArray();
+        foreach (GameObject panel in buyPanels)
+            panel.AddComponent<Image>().sprite = sprite(panel.name);
         for (int i = 0; i < 7; i++)
         {
             int caseNum = i;

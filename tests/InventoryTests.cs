@@ -25,6 +25,7 @@ public class InventoryTests : GameTest
         Start();
         Assert.Equal("Выиграно: 300", TextOf("TotalWon"));
         Assert.Equal("Mouse;300,", InventoryHelper.AllSavedThings);
+        Assert.Equal(1, CaseOpenedNums.CaseOpened);
     }
 
     [Fact]
@@ -63,6 +64,7 @@ public class InventoryTests : GameTest
         Run("click Inventory");
         Assert.False(Shown("InventoryPanel"));
         Assert.Equal("Inventory", TextOf("Inventory"));
+        Assert.True(Shown("Home"));
         Run("click Inventory", "click CloseInventory");
         Assert.False(Shown("InventoryPanel"));
         Assert.True(Shown("Home"));

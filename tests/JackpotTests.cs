@@ -15,8 +15,8 @@ public class JackpotTests : GameTest
         Assert.Equal("4:49 minutes", TextOf("JackpotTimer"));
         Assert.Contains("Case11 is disabled", Run("click Case11"));
 
-        Start();
         Run("wait 60");
+        Start();
         Assert.False(JackpotEnabled());
         Assert.Equal("3:49 minutes", TextOf("JackpotTimer"));
 
@@ -27,5 +27,15 @@ public class JackpotTests : GameTest
         Assert.Equal("", TextOf("JackpotTimer"));
         Start();
         Assert.True(JackpotEnabled());
+    }
+
+    [Fact]
+    public void TheRussianTimerCountsInMinutes()
+    {
+        Start("Russian");
+
+        Run("key C", "click Case11", "click Agree", "wait 1");
+
+        Assert.Equal("4:59 минут", TextOf("JackpotTimer"));
     }
 }

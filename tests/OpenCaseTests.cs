@@ -22,6 +22,7 @@ public class OpenCaseTests : GameTest
         Run("wait 11");
 
         Assert.True(Shown("DropPanel"));
+        Assert.InRange(((RectTransform)Scene.Strip.transform).offsetMin.x, -6100, -4700);
         ItemInfo prize = Physics2D.Raycast(Vector2.down, Vector2.up).collider.GetComponent<ItemInfo>();
         Assert.Equal(prize.ItemName, TextOf("DropName"));
         Assert.Equal(prize.ItemName, Find("Drop").GetComponent<UnityEngine.UI.Image>().sprite.name);
