@@ -226,8 +226,8 @@ public static class Scene
         switch (words.FirstOrDefault())
         {
             case "click":
-                string name = string.Join(" ", words.Skip(1).TakeWhile(w => !int.TryParse(w, out _)));
-                int n = words.Length > 2 && int.TryParse(words[^1], out int number) ? number : 1;
+                string name = words[1];
+                int n = words.Length > 2 ? int.Parse(words[2]) : 1;
                 Button button = Engine.Objects.Where(o => o.activeInHierarchy && (o.name == name || o.name == name + "(Clone)"))
                     .Select(o => o.GetComponent<Button>()).Where(b => b != null).Skip(n - 1).FirstOrDefault();
                 if (button == null)

@@ -103,8 +103,6 @@ namespace UnityEngine
 
         public Transform parent => parentTransform;
 
-        public int childCount => children.Count;
-
         public void SetParent(Transform newParent)
         {
             parentTransform?.children.Remove(this);
