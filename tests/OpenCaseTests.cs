@@ -95,27 +95,15 @@ public class OpenCaseTests : GameTest
     public void TheStripFollowsTheRussianAndEnglishTierWeights()
     {
         Start("Russian");
-        OnlyTiers();
         int[] russian = Draw(200);
         Assert.InRange(russian[0], 7000, 7400);
         Assert.InRange(russian[2], 850, 1150);
 
         PlayerPrefs.DeleteAll();
         Start("English");
-        OnlyTiers();
         int[] english = Draw(200);
         Assert.InRange(english[0], 7400, 7800);
         Assert.InRange(english[2], 550, 850);
-    }
-
-    static void OnlyTiers()
-    {
-        foreach (WSprites[] cases in new[] { Roulette.ws, Roulette.wsEng })
-        {
-            foreach (AllItemsInfo p in cases[0].Low) p.ItemName = "Low";
-            foreach (AllItemsInfo p in cases[0].Normal) p.ItemName = "Normal";
-            foreach (AllItemsInfo p in cases[0].Good) p.ItemName = "Good";
-        }
     }
 
     /// <summary>Counts the Low, Normal and Good items of as many strips of 50.</summary>
@@ -129,7 +117,7 @@ public class OpenCaseTests : GameTest
             CaseScript.openCase = false;
             Engine.Frame();
             foreach (GameObject item in Tiles("Strip"))
-                counts[new[] { "Low", "Normal", "Good" }.ToList().IndexOf(item.GetComponent<ItemInfo>().ItemName)]++;
+                counts[new[] { "Low", "Normal", "Good" }.ToList().FindIndex(item.name.StartsWith)]++;
         }
         return counts;
     }
