@@ -98,7 +98,7 @@ namespace UnityEngine
                 {
                     foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (!field.IsNotSerialized)
+                        if (!field.IsDefined(typeof(NonSerializedAttribute), false))
                             field.SetValue(pair.Value, Remap(field.GetValue(pair.Key), map));
                     }
                 }
