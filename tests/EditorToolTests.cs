@@ -3,8 +3,6 @@ using Xunit;
 
 public class EditorToolTests : GameTest
 {
-    static AllItemsInfo[] All(WSprites w) => w.Low.Concat(w.Normal).Concat(w.Good).ToArray();
-
     [Fact]
     public void JackPotFillsCase11FromTheOtherCasesByPriceBand()
     {

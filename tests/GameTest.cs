@@ -75,13 +75,17 @@ public abstract class GameTest : IDisposable
 
     protected static CaseScript Roulette => Scene.Roullete.GetComponent<CaseScript>();
 
-    protected static GameObject[] Tiles(string parent) => Engine.Objects.Where(o => o.transform.parent == Find(parent).transform).ToArray();
+    protected static GameObject[] Tiles(string parent) => Find(parent).transform.Cast<Transform>().Select(t => t.gameObject).ToArray();
+
+    /// <summary>A preview or inventory tile's price text, in child 0's child 0.</summary>
+    protected static string PriceOf(GameObject tile) => tile.transform.GetChild(0).GetChild(0).GetComponent<Text>().text;
+
+    protected static AllItemsInfo[] All(WSprites prizes) => prizes.Low.Concat(prizes.Normal).Concat(prizes.Good).ToArray();
 
     /// <summary>Every prize of a case made the one item, as the Inspector would set it.</summary>
     protected static void OnlyPrize(int caseNum, string name, int price)
     {
-        WSprites prizes = Roulette.ws[caseNum];
-        foreach (AllItemsInfo prize in prizes.Low.Concat(prizes.Normal).Concat(prizes.Good))
+        foreach (AllItemsInfo prize in All(Roulette.ws[caseNum]))
         {
             prize.ItemName = name;
             prize.ItemPrice = price;

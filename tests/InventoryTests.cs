@@ -59,7 +59,7 @@ public class InventoryTests : GameTest
         Assert.Equal("Home", TextOf("Inventory"));
         GameObject[] tiles = Tiles("InventoryContent");
         Assert.Equal("IPhone 7", tiles[0].GetComponent<Image>().sprite.name);
-        Assert.Equal(new[] { "344$", "2$" }, tiles.Select(t => t.transform.GetChild(0).GetChild(0).GetComponent<Text>().text));
+        Assert.Equal(new[] { "344$", "2$" }, tiles.Select(PriceOf));
 
         Run("click Inventory");
         Assert.False(Shown("InventoryPanel"));

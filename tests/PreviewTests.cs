@@ -5,7 +5,7 @@ using Xunit;
 
 public class PreviewTests : GameTest
 {
-    static string[] Prices() => Tiles("DemonstrationItems").Select(t => t.transform.GetChild(0).GetChild(0).GetComponent<Text>().text).ToArray();
+    static string[] Prices() => Tiles("DemonstrationItems").Select(PriceOf).ToArray();
 
     [Fact]
     public void APreviewListsEachPrizeWithItsRublePrice()
