@@ -86,10 +86,13 @@ public class CaseScript : MonoBehaviour {
         int[] jackPotGoodPrice = new int[10];
         Sprite[] jackPotGoodSprite = new Sprite[10];
 
-        // Collect items from every case except the last one into jackpot tiers by price: above
-        // 3000 up to 90000, above 90000 up to 500000, and above 500000. The matching counts must
-        // not exceed 18, 13 and 10, or the writes go out of range.
+        // Collect items from every case except the jackpot case 11 itself and the last one into
+        // jackpot tiers by price: above 3000 up to 90000, above 90000 up to 500000, and above
+        // 500000. The matching counts must not exceed 18, 13 and 10, or the writes go out of range.
         for (int i = 0; i < ws.Length - 1; i++) {
+            if (i == 11) {
+                continue;
+            }
             for (int l = 0; l < ws[i].Low.Length; l++) {
                 if (ws[i].Low[l].ItemPrice > 3000 && ws[i].Low[l].ItemPrice <= 90000) {
                     jackPotLow[k] = ws[i].Low[l].ItemName;
@@ -558,7 +561,7 @@ public class CaseScript : MonoBehaviour {
                 prefabBase.ItemImage2 = ws[currentCase].Low[tempItem].GameImage2;
                 prefabsImages[index].sprite = ws[currentCase].Low[tempItem].GameImage;
             }
-            else if (temp > probabilityLow && temp <= probabilityNormal) {
+            else if (temp >= probabilityLow && temp <= probabilityNormal) {
                 index = 1;
                 int tempItem = UnityEngine.Random.Range(0, ws[currentCase].Normal.Length);
                 Debug.Log(tempItem);
@@ -616,7 +619,7 @@ public class CaseScript : MonoBehaviour {
                 prefabBase.ItemImage2 = wsEng[currentCase].Low[tempItem].GameImage2;
                 prefabsImages[index].sprite = wsEng[currentCase].Low[tempItem].GameImage;
             }
-            else if (temp > probabilityLow && temp <= probabilityNormal) {
+            else if (temp >= probabilityLow && temp <= probabilityNormal) {
                 index = 1;
                 int tempItem = UnityEngine.Random.Range(0, wsEng[currentCase].Normal.Length);
                 Debug.Log(tempItem);

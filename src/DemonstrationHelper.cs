@@ -76,13 +76,16 @@ public class DemonstrationHelper : MonoBehaviour
             else
                 TimerText.text = timerMin + ":" + Mathf.Round(timerSec) + " minutes";
             // The cooldown ends once the minutes reach 0 and one second or less remains. The timer
-            // resets to 4:60 and "0" is saved, so a restart does not resume the cooldown.
+            // resets to 4:60 and is saved with "0", so a restart neither resumes the cooldown nor
+            // starts the next one from the old near-zero values.
             if (timerMin <= 0 && timerSec <= 1)
             {
                 timerMin = 4;
                 timerSec = 60;
                 s_Timer = "0";
                 PlayerPrefs.SetString("s_Timer", s_Timer);
+                PlayerPrefs.SetFloat("timerSec", timerSec);
+                PlayerPrefs.SetInt("timerMin",timerMin);
                 JackpotCase.GetComponent<Button>().enabled = true;
 
                 TimerText.text = string.Empty;

@@ -51,16 +51,15 @@ public class OpenPlayServices : MonoBehaviour
             if (success)
             {                
                 Debug.Log("success");
+                // The scores are reported once sign-in has finished, as reports sent before it fail.
+                LeaderboardAdd();
+                LeaderboardAddCaseOpened();
             }
             else
             {
                 Debug.Log("no success");
             }
         });
-        // The scores are reported right after authentication starts, without waiting for its
-        // callback, so they may be sent before sign-in finishes.
-        LeaderboardAdd();
-        LeaderboardAddCaseOpened();
     }
     public static void LeaderboardAdd()
     {

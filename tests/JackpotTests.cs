@@ -27,6 +27,10 @@ public class JackpotTests : GameTest
         Assert.Equal("", TextOf("JackpotTimer"));
         Start();
         Assert.True(JackpotEnabled());
+
+        Run("click Case11", "click Agree", "wait 1");
+        Assert.False(JackpotEnabled());
+        Assert.Equal("4:59 minutes", TextOf("JackpotTimer"));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
-// Stand-in for Google Play Games and UnityEngine's Social API: sign-in answers at once, reported
-// scores and achievements are kept here and printed by the two Show calls. No server is reached.
+// Stand-in for Google Play Games and UnityEngine's Social API: sign-in answers at the end of the
+// frame, reported scores and achievements are refused before it, kept here after it and printed by
+// the two Show calls. No server is reached.
 // Also the Unity Ads namespace, which the scripts name in `using` and never call.
 using System;
 using System.Collections.Generic;
@@ -11,16 +12,26 @@ namespace UnityEngine
         public static readonly Dictionary<string, long> scores = new Dictionary<string, long>();
         public static readonly Dictionary<string, double> progress = new Dictionary<string, double>();
 
-        public static LocalUser localUser { get; } = new LocalUser();
+        public static LocalUser localUser { get; internal set; } = new LocalUser();
 
         public static void ReportScore(long score, string board, Action<bool> callback)
         {
+            if (!localUser.authenticated)
+            {
+                callback(false);
+                return;
+            }
             scores[board] = score;
             callback(true);
         }
 
         public static void ReportProgress(string achievementID, double progressDone, Action<bool> callback)
         {
+            if (!localUser.authenticated)
+            {
+                callback(false);
+                return;
+            }
             progress[achievementID] = progressDone;
             callback(true);
         }
@@ -40,9 +51,21 @@ namespace UnityEngine
 
     public class LocalUser
     {
+        public bool authenticated;
+        Action<bool> signIn;
+
         public void Authenticate(Action<bool> callback)
         {
-            callback(true);
+            signIn = callback;
+        }
+
+        /// <summary>Run by Engine.Frame at its end: a pending sign-in succeeds.</summary>
+        internal void Answer()
+        {
+            Action<bool> callback = signIn;
+            signIn = null;
+            authenticated |= callback != null;
+            callback?.Invoke(true);
         }
     }
 }

@@ -25,6 +25,7 @@ namespace UnityEngine
             keys.Clear();
             Social.scores.Clear();
             Social.progress.Clear();
+            Social.localUser = new LocalUser();
             PlayerPrefs.Path = PlayerPrefs.Path;
         }
 
@@ -36,7 +37,7 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: Awake once on every script of an active object (all before any Start), Start
-        /// once before a script's first Update, then Update; destroyed objects go at its end.
+        /// once before a script's first Update, then Update; destroyed objects go at its end, and a pending sign-in answers.
         /// </summary>
         public static void Frame()
         {
@@ -50,6 +51,7 @@ namespace UnityEngine
             }
             destroyed.Clear();
             keys.Clear();
+            Social.localUser.Answer();
         }
 
         /// <summary>Runs a [ContextMenu] item of a script, as the editor does.</summary>
