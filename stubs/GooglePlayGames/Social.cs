@@ -16,24 +16,16 @@ namespace UnityEngine
 
         public static void ReportScore(long score, string board, Action<bool> callback)
         {
-            if (!localUser.authenticated)
-            {
-                callback(false);
-                return;
-            }
-            scores[board] = score;
-            callback(true);
+            if (localUser.authenticated)
+                scores[board] = score;
+            callback(localUser.authenticated);
         }
 
         public static void ReportProgress(string achievementID, double progressDone, Action<bool> callback)
         {
-            if (!localUser.authenticated)
-            {
-                callback(false);
-                return;
-            }
-            progress[achievementID] = progressDone;
-            callback(true);
+            if (localUser.authenticated)
+                progress[achievementID] = progressDone;
+            callback(localUser.authenticated);
         }
 
         public static void ShowLeaderboardUI()

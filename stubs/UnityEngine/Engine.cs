@@ -37,7 +37,8 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame: Awake once on every script of an active object (all before any Start), Start
-        /// once before a script's first Update, then Update; destroyed objects go at its end, and a pending sign-in answers.
+        /// once before a script's first Update, then Update; destroyed objects go at its end, and a
+        /// pending sign-in answers.
         /// </summary>
         public static void Frame()
         {
