@@ -29,7 +29,6 @@ public class AllItemsIDS : MonoBehaviour
     void GetAllitems()
     {
         int x = 0;
-        AllItemsIDS AllItemsID = this.gameObject.GetComponent<AllItemsIDS>();
         CaseScript CS = Roullete.GetComponent<CaseScript>();
         // Order is case by case, then Good, Low, Normal, so an item's index depends on that order
         // and on every array length.
@@ -39,20 +38,20 @@ public class AllItemsIDS : MonoBehaviour
             {
                 // The arrays are never resized; each must already be at least as long as the total
                 // item count.
-                AllItemsID.ItemImage[x] = CS.ws[i].Good[n].GameImage;
-                AllItemsID.ItemNamePrice[x] = CS.ws[i].Good[n].ItemName + ";" + CS.ws[i].Good[n].ItemPrice;
+                ItemImage[x] = CS.ws[i].Good[n].GameImage;
+                ItemNamePrice[x] = CS.ws[i].Good[n].ItemName + ";" + CS.ws[i].Good[n].ItemPrice;
                 x += 1;
             }
             for (int n = 0; n < (CS.ws[i].Low.Length); n++)
             {
-                AllItemsID.ItemImage[x] = CS.ws[i].Low[n].GameImage;
-                AllItemsID.ItemNamePrice[x] = CS.ws[i].Low[n].ItemName + ";" + CS.ws[i].Low[n].ItemPrice;
+                ItemImage[x] = CS.ws[i].Low[n].GameImage;
+                ItemNamePrice[x] = CS.ws[i].Low[n].ItemName + ";" + CS.ws[i].Low[n].ItemPrice;
                 x += 1;
             }
             for (int n = 0; n < (CS.ws[i].Normal.Length); n++)
             {
-                AllItemsID.ItemImage[x] = CS.ws[i].Normal[n].GameImage;
-                AllItemsID.ItemNamePrice[x] = CS.ws[i].Normal[n].ItemName + ";" + CS.ws[i].Normal[n].ItemPrice;
+                ItemImage[x] = CS.ws[i].Normal[n].GameImage;
+                ItemNamePrice[x] = CS.ws[i].Normal[n].ItemName + ";" + CS.ws[i].Normal[n].ItemPrice;
                 x += 1;
             }
         }
@@ -61,7 +60,6 @@ public class AllItemsIDS : MonoBehaviour
     void GetAllitemsENG()
     {
         int x = 0;
-        AllItemsIDS AllItemsID = this.gameObject.GetComponent<AllItemsIDS>();
         CaseScript CS = Roullete.GetComponent<CaseScript>();
         // Lengths come from ws while the items come from wsEng, so each wsEng case must have at
         // least as many items in each tier as ws.
@@ -69,20 +67,20 @@ public class AllItemsIDS : MonoBehaviour
         {
             for (int n = 0; n < (CS.ws[i].Good.Length); n++)
             {
-                AllItemsID.ItemImageENG[x] = CS.wsEng[i].Good[n].GameImage;
-                AllItemsID.ItemNamePriceENG[x] = CS.wsEng[i].Good[n].ItemName + ";" + CS.wsEng[i].Good[n].ItemPrice;
+                ItemImageENG[x] = CS.wsEng[i].Good[n].GameImage;
+                ItemNamePriceENG[x] = CS.wsEng[i].Good[n].ItemName + ";" + CS.wsEng[i].Good[n].ItemPrice;
                 x += 1;
             }
             for (int n = 0; n < (CS.ws[i].Low.Length); n++)
             {
-                AllItemsID.ItemImageENG[x] = CS.wsEng[i].Low[n].GameImage;
-                AllItemsID.ItemNamePriceENG[x] = CS.wsEng[i].Low[n].ItemName + ";" + CS.wsEng[i].Low[n].ItemPrice;
+                ItemImageENG[x] = CS.wsEng[i].Low[n].GameImage;
+                ItemNamePriceENG[x] = CS.wsEng[i].Low[n].ItemName + ";" + CS.wsEng[i].Low[n].ItemPrice;
                 x += 1;
             }
             for (int n = 0; n < (CS.ws[i].Normal.Length); n++)
             {
-                AllItemsID.ItemImageENG[x] = CS.wsEng[i].Normal[n].GameImage;
-                AllItemsID.ItemNamePriceENG[x] = CS.wsEng[i].Normal[n].ItemName + ";" + CS.wsEng[i].Normal[n].ItemPrice;
+                ItemImageENG[x] = CS.wsEng[i].Normal[n].GameImage;
+                ItemNamePriceENG[x] = CS.wsEng[i].Normal[n].ItemName + ";" + CS.wsEng[i].Normal[n].ItemPrice;
                 x += 1;
             }
         }

@@ -514,8 +514,7 @@ public class CaseScript : MonoBehaviour {
 
             MoneyNums.Money -= moneyCheck;
 
-            GameObject goSaveGame = SaveObj;
-            SaveGame SaveGameGb = goSaveGame.GetComponent<SaveGame>();
+            SaveGame SaveGameGb = SaveObj.GetComponent<SaveGame>();
             // Money is saved right after the deduction, so quitting mid-spin does not refund the
             // price.
             SaveGameGb.SaveMoney();
@@ -584,7 +583,7 @@ public class CaseScript : MonoBehaviour {
 
             }
             // The prefabs and prefabsImages arrays are indexed by the same tier number, 0 to 2.
-            GameObject go = GameObject.Instantiate(prefabs[index], new Vector2(0, 0), Quaternion.identity) as GameObject;
+            GameObject go = GameObject.Instantiate(prefabs[index], new Vector2(0, 0), Quaternion.identity);
             go.transform.SetParent(sp.transform);
             go.transform.localScale = new Vector2(1, 1);
             // Appending i keeps the names unique. Update relies on name changes to detect a new
@@ -641,7 +640,7 @@ public class CaseScript : MonoBehaviour {
                 this.prefabsImages[index].sprite = wsEng[currentCase].Good[tempItem].GameImage;
 
             }
-            GameObject go = GameObject.Instantiate(prefabs[index], new Vector2(0, 0), Quaternion.identity) as GameObject;
+            GameObject go = GameObject.Instantiate(prefabs[index], new Vector2(0, 0), Quaternion.identity);
             go.transform.SetParent(sp.transform);
             go.transform.localScale = new Vector2(1, 1);
             go.name = go.name + i.ToString();

@@ -36,8 +36,6 @@ public class InventoryHelper : MonoBehaviour {
         SellGame game = obj.GetComponent<SellGame>();
         Image image = obj.GetComponent<Image>();
 
-        CaseScript caseScrpt = Roullete.GetComponent<CaseScript>();
-
         Debug.Log(itemNamePrice);
 
         string[] parts = itemNamePrice.Split(new char[] { ';' });
