@@ -148,7 +148,7 @@ public class CaseScript : MonoBehaviour {
     public Sprite JackPotSprite;
 
     [ContextMenu("CreateCubes")]
-    void pricesCheck() {
+    void namesCopy() {
         // Copies case 12's names to its English counterpart, tier by tier.
         for (int i1 = 0; i1 < wsEng[12].Low.Length; i1++) {
             wsEng[12].Low[i1].ItemName = ws[12].Low[i1].ItemName;

@@ -56,7 +56,7 @@ public class LeanguageHelper : MonoBehaviour
             BGMenu.SetActive(true);
             Load.SetActive(true);
         }
-        // The scene texts are presumably Russian by default; only English needs rewriting.
+        // The scene texts are Russian by default; only English needs rewriting.
         if (Language=="English")
         {
             StartGameLanguage();

@@ -91,7 +91,7 @@ public class LoadGame : MonoBehaviour
         if (PlayerPrefs.HasKey("AllSavedThings"))
         {
             InventoryHelper i_Inventory = Inventory.GetComponent<InventoryHelper>();
-            SortSavedThingsStrings();
+            SplitSavedThingsStrings();
             Debug.Log("Length = "+ AllThings.Length);
             // The loop stops one short because the saved string ends with ',', which leaves an
             // empty last entry.
@@ -111,7 +111,7 @@ public class LoadGame : MonoBehaviour
         }
     }
 
-    void SortSavedThingsStrings()
+    void SplitSavedThingsStrings()
     {
         string s_savestring = PlayerPrefs.GetString("AllSavedThings");
 
